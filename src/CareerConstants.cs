@@ -1,5 +1,4 @@
 using UnityEngine;
-using ConstructGameServices;
 
 /// <summary>
 /// Saved progress for each career, stored in PlayerPrefs. Most keys add DynamicHelper.getSaveName

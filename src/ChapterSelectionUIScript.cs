@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameConstants;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Fungus;
@@ -11,8 +10,8 @@ public class ChapterSelectionUIScript : MonoBehaviour {
     public GameObject featureYourCompanyPopup;
     // Use this for initialization
     void Start () {
-        GameConstants.GameConstants.currentGameState = GameStates.CAREER_SELECTION;
-        if (GameConstants.GameConstants.isAvatarSelected)
+        GameConstants.currentGameState = GameStates.CAREER_SELECTION;
+        if (GameConstants.isAvatarSelected)
         {
             avatarSelectionScreen.SetActive(false);
         }
@@ -73,13 +72,13 @@ public class ChapterSelectionUIScript : MonoBehaviour {
     {
         if (storetype == "invites")
         {
-            StoreConstants.StoreConstants.CURRENT_STORE_SCREEN = "invites";
+            StoreConstants.CURRENT_STORE_SCREEN = "invites";
             MiscGAHelper.open_store("invite_store");
 
         }
         else if (storetype == "credits")
         {
-            StoreConstants.StoreConstants.CURRENT_STORE_SCREEN = "credits";
+            StoreConstants.CURRENT_STORE_SCREEN = "credits";
             MiscGAHelper.open_store("credit_store");
 
         }
@@ -105,7 +104,7 @@ public class ChapterSelectionUIScript : MonoBehaviour {
     }
     public void addCoins()
     {
-        StoreConstants.StoreConstants.totalCoins += 500;
+        StoreConstants.totalCoins += 500;
     }
     
 

@@ -115,6 +115,15 @@ public class DynamicConstants : MonoBehaviour {
             PlayerPrefs.Save();
         }
     }
+    public static int WaitingTimeReApplyHours {
+        get {
+            return PlayerPrefs.GetInt("WaitingTimeReApplyHours", 0);
+        }
+        set {
+            PlayerPrefs.SetInt("WaitingTimeReApplyHours", value);
+            PlayerPrefs.Save();
+        }
+    }
     /// <summary>
     /// The default reapply wait is also 0 minutes plus 15 seconds.
     /// </summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Fungus;
-using GameConstants;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
@@ -50,7 +49,7 @@ public class GameManagerScript : MonoBehaviour {
         Messenger.MarkAsPermanent(MessengerConstants.BACK_BUTTON_REVERSE_NOTIFY);
 
         FungusManager.Instance.gameObject.GetComponent<CameraManager>().enabled = true;
-        GameConstants.GameConstants.currentGameState = GameStates.IN_GAME;
+        GameConstants.currentGameState = GameStates.IN_GAME;
 
     }
     void OnDisable()
@@ -122,9 +121,9 @@ public class GameManagerScript : MonoBehaviour {
 	void SpawnPlayerFromResource()
 	{
 		
-		spawnedPlayer = Instantiate(Resources.Load("Interviewees/Interviewee_" + GameConstants.GameConstants.selectedAvatar)) as GameObject;
+		spawnedPlayer = Instantiate(Resources.Load("Interviewees/Interviewee_" + GameConstants.selectedAvatar)) as GameObject;
 		spawnedPlayer.transform.SetParent(PlayerInterviewee.transform, false);
-        spawnedPlayerZoom = Instantiate(Resources.Load("Interviewees/Interviewee_" + GameConstants.GameConstants.selectedAvatar)) as GameObject;
+        spawnedPlayerZoom = Instantiate(Resources.Load("Interviewees/Interviewee_" + GameConstants.selectedAvatar)) as GameObject;
         spawnedPlayerZoom.transform.SetParent(playerZoomed.transform, false);
 
         Messenger.Broadcast<string>(MessengerConstants.WEAR_DRESS, CareerConstants.selectedDress);
@@ -132,12 +131,12 @@ public class GameManagerScript : MonoBehaviour {
     
     void SpawnInterviewerFromResource()
     {
-        Debug.Log("CURRENT INTERVIEW NUMBER" + GameConstants.GameConstants.currentInterviewNumber);
+        Debug.Log("CURRENT INTERVIEW NUMBER" + GameConstants.currentInterviewNumber);
         if(CareerConstants.currentSelectedInterviewer == "HR")
         {
-            spawnedHR = Instantiate(Resources.Load("Interviewers/HR/HR_" + CareerConstants.getCareerNameForLoading(GameConstants.GameConstants.currentInterviewNumber)))as GameObject;
+            spawnedHR = Instantiate(Resources.Load("Interviewers/HR/HR_" + CareerConstants.getCareerNameForLoading(GameConstants.currentInterviewNumber)))as GameObject;
             spawnedHR.transform.SetParent(HRInterviewer.transform, false);
-            string tkey = DynamicHelper.getJobProfiles(GameConstants.GameConstants.currentInterviewNumber).ToLower();
+            string tkey = DynamicHelper.getJobProfiles(GameConstants.currentInterviewNumber).ToLower();
             tkey = tkey.Replace(" ", "_");
             Messenger.Broadcast<string>(MessengerConstants.WEAR_DRESS, "hr_"+tkey+"_dress");
         }
@@ -145,9 +144,9 @@ public class GameManagerScript : MonoBehaviour {
             
         else if(CareerConstants.currentSelectedInterviewer == "Technical")
         {
-            spawnedTechnical = Instantiate(Resources.Load("Interviewers/Technical/Technical_" + CareerConstants.getCareerNameForLoading(GameConstants.GameConstants.currentInterviewNumber)))as GameObject;
+            spawnedTechnical = Instantiate(Resources.Load("Interviewers/Technical/Technical_" + CareerConstants.getCareerNameForLoading(GameConstants.currentInterviewNumber)))as GameObject;
             spawnedTechnical.transform.SetParent(TechincalInterviewer.transform, false);
-            string tkey = DynamicHelper.getJobProfiles(GameConstants.GameConstants.currentInterviewNumber).ToLower();
+            string tkey = DynamicHelper.getJobProfiles(GameConstants.currentInterviewNumber).ToLower();
             tkey = tkey.Replace(" ", "_");
             Messenger.Broadcast<string>(MessengerConstants.WEAR_DRESS, "technical_" + tkey + "_dress");
         }
@@ -170,14 +169,14 @@ public class GameManagerScript : MonoBehaviour {
     {
         if (storetype == "invites")
         {
-            StoreConstants.StoreConstants.CURRENT_STORE_SCREEN = "invites";
+            StoreConstants.CURRENT_STORE_SCREEN = "invites";
             MiscGAHelper.open_store("invite_store");
 
         }
         else if (storetype == "credits")
         {
 
-            StoreConstants.StoreConstants.CURRENT_STORE_SCREEN = "credits";
+            StoreConstants.CURRENT_STORE_SCREEN = "credits";
             MiscGAHelper.open_store("credit_store");
 
         }

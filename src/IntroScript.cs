@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameConstants;
 using UnityEngine.SceneManagement;
 
 public class IntroScript : MonoBehaviour {
@@ -12,7 +11,7 @@ public class IntroScript : MonoBehaviour {
     {
 
         AnalyticsEvents();
-        if(!GameConstants.GameConstants.isGPGSignedIn)
+        if(!GameConstants.isGPGSignedIn)
         {
             GameServicesHelper.authenticate();
         }
@@ -43,7 +42,7 @@ public class IntroScript : MonoBehaviour {
                     MoPub.destroyBanner(AdConstants.EXIT_TAB_ID);
                 }
 
-                GameConstants.GameConstants.isExitGamePopupActive = false;
+                GameConstants.isExitGamePopupActive = false;
                 exitGamePanel.SetActive(false);
 
                 if (DeviceSize.isPhone())
@@ -64,7 +63,7 @@ public class IntroScript : MonoBehaviour {
 
                 MoPub.createBanner(DeviceSize.isPhone() ? AdConstants.EXIT_PHONE_ID : AdConstants.EXIT_TAB_ID, MoPubAdPosition.TopCenter);
 
-                GameConstants.GameConstants.isExitGamePopupActive = true;
+                GameConstants.isExitGamePopupActive = true;
                 exitGamePanel.SetActive(true);
             }
         }
@@ -72,7 +71,7 @@ public class IntroScript : MonoBehaviour {
 
     void AnalyticsEvents()
     {
-        AnalyticsHelper.LogFireBaseEvent("session_count", "count", GameConstants.GameConstants.sessionCount);
+        AnalyticsHelper.LogFireBaseEvent("session_count", "count", GameConstants.sessionCount);
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
             AnalyticsHelper.LogFireBaseEvent("internet", "on", 1);
@@ -96,7 +95,7 @@ public class IntroScript : MonoBehaviour {
     {
 
         exitGamePanel.SetActive(false);
-        GameConstants.GameConstants.isExitGamePopupActive = false;
+        GameConstants.isExitGamePopupActive = false;
         if (DeviceSize.isPhone())
         {
             MoPub.showBanner(AdConstants.BANNER_PHONE_ID, false);

@@ -4,6 +4,7 @@ using UnityEngine.SceneManagement;
 public class PreloaderScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
+		CareerListLoader.LoadCareerList ();
 		TextLocalization.Init ();
 		Debug.Log("LANGUAGE"+Application.systemLanguage.ToString());
 		// A language the player picked overrides the device language.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameConstants;
 
 public class ResultsScript : MonoBehaviour {
 

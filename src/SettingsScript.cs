@@ -24,7 +24,7 @@ public class SettingsScript : MonoBehaviour
     public void MoreGames()
     {
 
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
             Application.OpenURL("http://www.studio.example/?utm_source=game&utm_medium=interview_academy_android&utm_campaign=android_more_games");
         }
@@ -32,7 +32,7 @@ public class SettingsScript : MonoBehaviour
     public void PrivacyPolicy()
     {
 
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
             Application.OpenURL("http://www.studio.example/corporate/privacy-policy-mobile.asp");
         }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Prime31;
 using System;
-using GameConstants;
 using UnityEngine.SceneManagement;
 public class StoreScript : MonoBehaviour {
 
@@ -10,21 +9,21 @@ public class StoreScript : MonoBehaviour {
     public void BuyCoinPack_1()
     {
         MiscGAHelper.iap_get("credit_pack_1", G2WIAPHelper.DynamicPrices[0]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_COINPACK_1;
+            string item = GameConstants.IAP_COINPACK_1;
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_COINPACK_1);
+                Debug.Log("Purchasing: " + GameConstants.IAP_COINPACK_1);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_COINPACK_1);
-                    StoreConstants.StoreConstants.totalCoins += StoreConstants.StoreConstants.CoinPack_1;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_COINPACK_1);
+                    StoreConstants.totalCoins += StoreConstants.CoinPack_1;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("credit_pack_1", G2WIAPHelper.DynamicPrices[0]);
                 }
@@ -35,22 +34,22 @@ public class StoreScript : MonoBehaviour {
     public void BuyCoinPack_2()
     {
         MiscGAHelper.iap_get("credit_pack_2", G2WIAPHelper.DynamicPrices[1]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_COINPACK_2;
+            string item = GameConstants.IAP_COINPACK_2;
 
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_COINPACK_2);
+                Debug.Log("Purchasing: " + GameConstants.IAP_COINPACK_2);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_COINPACK_2);
-                    StoreConstants.StoreConstants.totalCoins += StoreConstants.StoreConstants.CoinPack_2;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_COINPACK_2);
+                    StoreConstants.totalCoins += StoreConstants.CoinPack_2;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("credit_pack_2", G2WIAPHelper.DynamicPrices[1]);
                 }
@@ -63,22 +62,22 @@ public class StoreScript : MonoBehaviour {
     public void BuyCoinPack_3()
     {
         MiscGAHelper.iap_get("credit_pack_3", G2WIAPHelper.DynamicPrices[2]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_COINPACK_3;
+            string item = GameConstants.IAP_COINPACK_3;
 
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_COINPACK_3);
+                Debug.Log("Purchasing: " + GameConstants.IAP_COINPACK_3);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_COINPACK_3);
-                    StoreConstants.StoreConstants.totalCoins += StoreConstants.StoreConstants.CoinPack_3;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_COINPACK_3);
+                    StoreConstants.totalCoins += StoreConstants.CoinPack_3;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("credit_pack_3", G2WIAPHelper.DynamicPrices[2]);
                 }
@@ -91,22 +90,22 @@ public class StoreScript : MonoBehaviour {
     public void BuyCoinPack_4()
     {
         MiscGAHelper.iap_get("credit_pack_4", G2WIAPHelper.DynamicPrices[3]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_COINPACK_4;
+            string item = GameConstants.IAP_COINPACK_4;
 
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_COINPACK_4);
+                Debug.Log("Purchasing: " + GameConstants.IAP_COINPACK_4);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_COINPACK_4);
-                    StoreConstants.StoreConstants.totalCoins += StoreConstants.StoreConstants.CoinPack_4;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_COINPACK_4);
+                    StoreConstants.totalCoins += StoreConstants.CoinPack_4;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("credit_pack_4", G2WIAPHelper.DynamicPrices[3]);
                 }
@@ -119,22 +118,22 @@ public class StoreScript : MonoBehaviour {
     public void BuyCoinPack_5()
     {
         MiscGAHelper.iap_get("credit_pack_5", G2WIAPHelper.DynamicPrices[4]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_COINPACK_5;
+            string item = GameConstants.IAP_COINPACK_5;
 
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_COINPACK_5);
+                Debug.Log("Purchasing: " + GameConstants.IAP_COINPACK_5);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_COINPACK_5);
-                    StoreConstants.StoreConstants.totalCoins += StoreConstants.StoreConstants.CoinPack_5;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_COINPACK_5);
+                    StoreConstants.totalCoins += StoreConstants.CoinPack_5;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("credit_pack_5", G2WIAPHelper.DynamicPrices[4]);
                 }
@@ -147,22 +146,22 @@ public class StoreScript : MonoBehaviour {
     public void BuyInvitePack_1()
     {
         MiscGAHelper.iap_get("invite_pack_1", G2WIAPHelper.DynamicPrices[5]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_INVITESPACK_1;
+            string item = GameConstants.IAP_INVITESPACK_1;
 
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_INVITESPACK_1);
+                Debug.Log("Purchasing: " + GameConstants.IAP_INVITESPACK_1);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_INVITESPACK_1);
-                    StoreConstants.StoreConstants.totalInterviews += StoreConstants.StoreConstants.InterviewPack_1;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_INVITESPACK_1);
+                    StoreConstants.totalInterviews += StoreConstants.InterviewPack_1;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("invite_pack_1", G2WIAPHelper.DynamicPrices[5]);
                 }
@@ -175,22 +174,22 @@ public class StoreScript : MonoBehaviour {
     public void BuyInvitePack_2()
     {
         MiscGAHelper.iap_get("invite_pack_2", G2WIAPHelper.DynamicPrices[6]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_INVITESPACK_2;
+            string item = GameConstants.IAP_INVITESPACK_2;
 
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_INVITESPACK_2);
+                Debug.Log("Purchasing: " + GameConstants.IAP_INVITESPACK_2);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_INVITESPACK_2);
-                    StoreConstants.StoreConstants.totalInterviews += StoreConstants.StoreConstants.InterviewPack_2;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_INVITESPACK_2);
+                    StoreConstants.totalInterviews += StoreConstants.InterviewPack_2;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("invite_pack_2", G2WIAPHelper.DynamicPrices[6]);
                 }
@@ -204,22 +203,22 @@ public class StoreScript : MonoBehaviour {
     public void BuyInvitePack_3()
     {
         MiscGAHelper.iap_get("invite_pack_3", G2WIAPHelper.DynamicPrices[7]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_INVITESPACK_3;
+            string item = GameConstants.IAP_INVITESPACK_3;
 
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_INVITESPACK_3);
+                Debug.Log("Purchasing: " + GameConstants.IAP_INVITESPACK_3);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_INVITESPACK_3);
-                    StoreConstants.StoreConstants.totalInterviews += StoreConstants.StoreConstants.InterviewPack_3;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_INVITESPACK_3);
+                    StoreConstants.totalInterviews += StoreConstants.InterviewPack_3;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("invite_pack_3", G2WIAPHelper.DynamicPrices[7]);
                 }
@@ -234,22 +233,22 @@ public class StoreScript : MonoBehaviour {
     public void BuyInvitePack_4()
     {
         MiscGAHelper.iap_get("invite_pack_4", G2WIAPHelper.DynamicPrices[8]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_INVITESPACK_4;
+            string item = GameConstants.IAP_INVITESPACK_4;
 
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_INVITESPACK_4);
+                Debug.Log("Purchasing: " + GameConstants.IAP_INVITESPACK_4);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_INVITESPACK_4);
-                    StoreConstants.StoreConstants.totalInterviews += StoreConstants.StoreConstants.InterviewPack_4;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_INVITESPACK_4);
+                    StoreConstants.totalInterviews += StoreConstants.InterviewPack_4;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("invite_pack_4", G2WIAPHelper.DynamicPrices[8]);
                 }
@@ -263,22 +262,22 @@ public class StoreScript : MonoBehaviour {
     public void BuyInvitePack_5()
     {
         MiscGAHelper.iap_get("invite_pack_5", G2WIAPHelper.DynamicPrices[9]);
-        if (GameConstants.GameConstants.isNetConnected())
+        if (GameConstants.isNetConnected())
         {
-            string item = GameConstants.GameConstants.IAP_INVITESPACK_5;
+            string item = GameConstants.IAP_INVITESPACK_5;
 
             Action<bool, string> purchaseCompletionHandler = ( didSucceed, error ) =>
             {
-                Debug.Log("Purchasing: " + GameConstants.GameConstants.IAP_INVITESPACK_5);
+                Debug.Log("Purchasing: " + GameConstants.IAP_INVITESPACK_5);
                 if (!didSucceed && (error != string.Empty || String.IsNullOrEmpty(error)))
                 {
                     Debug.Log("Purchase Error: " + error);
                 }
                 else
                 {
-                    GoogleIAB.consumeProduct(GameConstants.GameConstants.IAP_INVITESPACK_5);
-                    StoreConstants.StoreConstants.totalInterviews += StoreConstants.StoreConstants.InterviewPack_5;
-                    GameConstants.GameConstants.NoAdsPurchased = true;
+                    GoogleIAB.consumeProduct(GameConstants.IAP_INVITESPACK_5);
+                    StoreConstants.totalInterviews += StoreConstants.InterviewPack_5;
+                    GameConstants.NoAdsPurchased = true;
                     RALVENIXAdHelper.destroyBanners();
                     MiscGAHelper.iap_buy("invite_pack_5", G2WIAPHelper.DynamicPrices[9]);
                 }

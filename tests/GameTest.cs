@@ -1,0 +1,60 @@
+using System.Reflection;
+using Firebase.Analytics;
+using Prime31;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts as a fresh install on a new device: no objects, no prefs, no records.</summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        Host.Reset();
+        Messenger.ClearAll();
+        MoPub.Reset();
+        IAP.Reset();
+        GameServicesHelper.Reset();
+        EtceteraAndroid.Alerts.Clear();
+        EtceteraAndroid.Notifications.Clear();
+        GoogleIAB.Consumed.Clear();
+        FirebaseAnalytics.Events.Clear();
+        GoogleAnalyticsV4.Events.Clear();
+        DisplayMetricsAndroid.WidthPixels = 1080;
+        DisplayMetricsAndroid.HeightPixels = 1920;
+        DisplayMetricsAndroid.XDPI = DisplayMetricsAndroid.YDPI = 420f;
+        // The game's static state, as a new launch has it.
+        GameConstants.currentInterviewNumber = 1;
+        GameConstants.currentGameState = default(GameStates);
+        GameConstants.isExitGamePopupActive = false;
+        StoreConstants.isStoreLoaded = false;
+        StoreConstants.CURRENT_STORE_SCREEN = "credits";
+        RALVENIXBackButtonHelper.isAvatarOn = RALVENIXBackButtonHelper.isPauseOn = false;
+        RALVENIXBackButtonHelper.ispopupOn = RALVENIXBackButtonHelper.isSettingsOn = false;
+        MiscGAHelper.isSelectContentTriggered = MiscGAHelper.isInProgressTriggered = false;
+        CareerConstants.currentQuestionNumber = 0;
+        CareerConstants.currentSelectedDressNumber = 1;
+        typeof(AnalyticsHelper).GetField("currentEvent", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
+        ((System.Collections.IList)typeof(AnalyticsHelper).GetField("listOfParams", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        TextLocalization.Init();
+        TextLocalization.SelectLanguage("English");
+        Scenes.Register();
+    }
+
+    /// <summary>Starts the game from the Preloader scene and runs it into the intro.</summary>
+    protected static void Launch()
+    {
+        Scenes.BuildPreloader();
+        Host.Frame();
+        Host.Frame();
+    }
+
+    /// <summary>Loads a scene (built by its Scenes builder) and runs its first frame.</summary>
+    protected static void Load(string scene)
+    {
+        UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
+        Host.Frame();
+        Host.Frame();
+    }
+}
