@@ -59,6 +59,8 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject copy = CloneTree(source, map);
             copy.name = source.name + "(Clone)";
+            copy.sceneName = SceneManager.SceneForNewObjects;
+            Host.objects.AddRange(copy.transform.Tree().Select(t => t.gameObject));
             foreach (var pair in map.ToList())
                 if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
             if ((object)parent != null) copy.transform.SetParent(parent, false);
@@ -401,6 +403,7 @@ namespace UnityEngine
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         object waitingOn;
         float waitStart;
+        int waitFrame = -1;
 
         Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
 
@@ -420,6 +423,7 @@ namespace UnityEngine
         /// <summary>Runs until the next wait; false once finished.</summary>
         bool Step()
         {
+            if (waitFrame == Host.frameCount) return true;
             if (waitingOn is WaitForSeconds w && Time.time < waitStart + w.seconds) return true;
             if (waitingOn is CustomYieldInstruction c && c.keepWaiting) return true;
             waitingOn = null;
@@ -431,6 +435,7 @@ namespace UnityEngine
                 if (current is IEnumerator nested && !(current is CustomYieldInstruction)) { stack.Push(nested); continue; }
                 waitingOn = current;
                 waitStart = Time.time;
+                waitFrame = Host.frameCount;
                 return true;
             }
             return false;
@@ -444,10 +449,12 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         public static readonly List<string> OpenedURLs = new List<string>();
         public static bool QuitCalled;
+        internal static int frameCount;
 
         /// <summary>Pending Starts, then Update with the given keys down, time, coroutines, scene loads.</summary>
         public static void Frame(float seconds = 0.02f, params KeyCode[] keys)
         {
+            frameCount++;
             foreach (var mb in Lifecycle.Behaviours())
                 if (!mb.started && mb.awoken && mb.isActiveAndEnabled && !mb.destroyed) { mb.started = true; Lifecycle.Send(mb, "Start"); }
             keysDown.Clear();
