@@ -70,7 +70,8 @@ public static class Scenes
         var canvas = Obj("Canvas").transform;
         var avatarScreen = Obj("AvatarSelectionScreen", canvas, false);
         var mentor = avatarScreen.AddComponent<MentorSelectionScript>();
-        mentor.mentorImages = new Sprite[2];
+        avatarScreen.AddComponent<AvatarSelectionScript>();
+        mentor.mentorImages = new[] { new Sprite { name = "Mentor0" }, new Sprite { name = "Mentor1" } };
         mentor.mentorImage = Ui<Image>("MentorImage", avatarScreen.transform);
         var featurePopup = Obj("FeatureYourCompanyPopup", canvas, false);
         CareerSelection = Host.Make<ChapterSelectionUIScript>("ChapterSelectionUIScript", canvas, s =>

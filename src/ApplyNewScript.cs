@@ -14,6 +14,7 @@ public class ApplyNewScript : CareerStatusParent
 
     public override void statusClicked(int option)
     {
+        careerOption = option;
         Debug.Log("STATUS CLICKED");
         checkIfCareerUnlocked();
     }

@@ -29,6 +29,7 @@ public class DateMaster : MonoBehaviour
         currentDate = System.DateTime.Now;
         // With no stored "DateString", the start date is now, so returnDays gives 1.
         oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("DateString", System.DateTime.Now.ToBinary().ToString())));
+        PlayerPrefs.SetString("DateString", oldDate.ToBinary().ToString());
     }
 
     /// <summary>

@@ -80,9 +80,8 @@ public class EndScreenUIScript : MonoBehaviour
         interviewMarks = (interviewMarks * 3) / 4;
         dressMarks = dressMarks / 4;
 
-        // Dividing by 100 and then multiplying by 100 leaves the value unchanged, so the percent
-        // assumes marks already lie on a 0 to 100 scale.
-        totalPercent = (((dressMarks + interviewMarks) / 100) * 100);
+        // The percent assumes marks already lie on a 0 to 100 scale.
+        totalPercent = dressMarks + interviewMarks;
         Debug.Log("RESULT" + dressMarks + " " + interviewMarks + " " + totalPercent);
     }
 

@@ -4,6 +4,7 @@ public class HiredScript : CareerStatusParent
 {
     public override void statusClicked(int option)
     {
+        careerOption = option;
         ImproveScore();
     }
 

@@ -53,20 +53,22 @@ public class StoreUIScript : MonoBehaviour {
     /// </summary>
     void UpdateValues()
     {
+        int[] coinPacks = { StoreConstants.CoinPack_1, StoreConstants.CoinPack_2, StoreConstants.CoinPack_3, StoreConstants.CoinPack_4, StoreConstants.CoinPack_5 };
+        int[] invitePacks = { StoreConstants.InterviewPack_1, StoreConstants.InterviewPack_2, StoreConstants.InterviewPack_3, StoreConstants.InterviewPack_4, StoreConstants.InterviewPack_5 };
         for (int i = 0; i <= 9; i++)
         {
             dynamicPricesText[i].text = G2WIAPHelper.DynamicPrices[i];
             
            // Slots 0–4 are credit packs CoinPack_1..5. Slots 5–9 are invite packs
-           // InterviewPack_1..5; for example, slot 7 reads InterviewPack_3. A missing key shows 0.
+           // InterviewPack_1..5; for example, slot 7 reads InterviewPack_3, 75 until set.
            if( i < 5)
            {
-               dynamicValuesText[i].text = PlayerPrefs.GetInt("CoinPack_" + (i + 1)).ToString() + " " + TextLocalize.getText("credits");
+               dynamicValuesText[i].text = coinPacks[i].ToString() + " " + TextLocalize.getText("credits");
                 Debug.Log("TEXT IN BOX" + dynamicValuesText[i].text + ""+ StoreConstants.CoinPack_1 + TextLocalize.getText("credits"));
            }
             else
            {
-               dynamicValuesText[i].text = PlayerPrefs.GetInt("InterviewPack_" + (i-4)).ToString() + " " + TextLocalize.getText("invites");
+               dynamicValuesText[i].text = invitePacks[i - 5].ToString() + " " + TextLocalize.getText("invites");
                Debug.Log("TEXT IN BOX" + dynamicValuesText[i].text );
            }
 

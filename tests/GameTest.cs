@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Firebase.Analytics;
 using Prime31;
@@ -9,9 +12,12 @@ using Xunit;
 /// <summary>Each test starts as a fresh install on a new device: no objects, no prefs, no records.</summary>
 public abstract class GameTest
 {
+    static readonly Dictionary<string, Action> defaultBuilders = new Dictionary<string, Action>(Scenes.Builders);
+
     protected GameTest()
     {
         Host.Reset();
+        foreach (var scene in Scenes.Builders.Keys.Except(defaultBuilders.Keys).ToList()) Scenes.Builders.Remove(scene);
         Messenger.ClearAll();
         MoPub.Reset();
         IAP.Reset();
@@ -56,5 +62,20 @@ public abstract class GameTest
         UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
         Host.Frame();
         Host.Frame();
+    }
+
+    protected static string Active => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+
+    /// <summary>Stores a wait's start ("WaitForResult" or "ReApply") as ResultTimer and ReApplyResultTimer do.</summary>
+    protected static void StoreStart(int career, string wait, int secondsAgo)
+    {
+        var t = DateTime.Now.AddSeconds(-secondsAgo);
+        string key = DynamicHelper.getSaveName(career) + CareerConstants.getCurrentSelectedInterviewer(career) + wait;
+        PlayerPrefs.SetInt("CurrentYear" + key, t.Year);
+        PlayerPrefs.SetInt("CurrentMonth" + key, t.Month);
+        PlayerPrefs.SetInt("CurrentDay" + key, t.Day);
+        PlayerPrefs.SetInt("CurrentHour" + key, t.Hour);
+        PlayerPrefs.SetInt("CurrentMinute" + key, t.Minute);
+        PlayerPrefs.SetInt("CurrentSeconds" + key, t.Second);
     }
 }

@@ -1,0 +1,158 @@
+using UnityEngine;
+using Xunit;
+
+public class CareerStatusActionsTests : CareerScreenTest
+{
+    /// <summary>Career 1 after its interview with the given interviewer: status, wait start and coins, then the list.</summary>
+    static void After(string interviewer, int status, int coins, int invites = 0)
+    {
+        Launch();
+        GameConstants.currentInterviewNumber = 1;
+        CareerConstants.currentSelectedInterviewer = interviewer;
+        CareerConstants.setCurrentCareerStatus(1, status);
+        if (status == 1) Host.Make<ResultTimer>("ResultTimer");
+        if (status == 2) Host.Make<ReApplyResultTimer>("ReApplyResultTimer");
+        StoreConstants.totalCoins = coins;
+        StoreConstants.totalInterviews = invites;
+        Play();
+        Host.Frame();
+    }
+
+    [Fact]
+    public void CareerStatusActions_InProgressSpeedUp_ShowsThePriceChargesItAndOpensTheResult()
+    {
+        After("HR", 1, 600);
+        Click(1, "SpeedUpButton");
+        var inProgress = Status<InProgressScript>();
+        Assert.True(inProgress.speedUpHRPopup.activeSelf);
+        Assert.Equal("500", inProgress.speedUpHRText.text);
+
+        inProgress.SpeedUpProcess("HR");
+        Host.Frame();
+        Assert.Equal(100, StoreConstants.totalCoins);
+        Assert.Equal("EndScene", Active);
+    }
+
+    [Theory]
+    [InlineData(700, 50, "EndScene", "")]
+    [InlineData(600, 600, "CareerSelectionScreen", "GET MORE CREDITS")]
+    public void TechnicalSpeedUp_ChargesItsOwnPrice_OrOpensOutOfCredits(int coins, int left, string scene, string prompt)
+    {
+        After("Technical", 1, coins);
+        Click(1, "SpeedUpButton");
+        var inProgress = Status<InProgressScript>();
+        Assert.True(inProgress.speedUpTechnicalPopup.activeSelf);
+        Assert.Equal("650", inProgress.speedUpTechnicalText.text);
+
+        inProgress.SpeedUpProcess("Technical");
+        Host.Frame();
+        Assert.Equal(left, StoreConstants.totalCoins);
+        Assert.Equal(scene, Active);
+        Assert.Equal(prompt, Prompt);
+    }
+
+    [Fact]
+    public void InProgressTimer_OlderThanTheWait_MakesTheResultReady()
+    {
+        Launch();
+        CareerConstants.setCurrentCareerStatus(1, 1);
+        StoreStart(1, "WaitForResult", 30);
+        Play();
+        Host.Frame();
+
+        Assert.Equal(3, CareerConstants.getCurrentCareerStatus(1));
+        Assert.Equal("ResultButton", Shown(1));
+    }
+
+    [Theory]
+    [InlineData(false, "Result Ready", "EndScene")]
+    [InlineData(true, "Next Round", "DressSelectionScreen")]
+    public void ResultReady_OpensTheResult_OrAfterTheHRResultTheNextRound(bool hrSeen, string label, string scene)
+    {
+        Launch();
+        GameConstants.currentInterviewNumber = 2;
+        CareerConstants.hasSeenHR_Result = hrSeen;
+        CareerConstants.setCurrentCareerStatus(2, 3);
+        Play();
+        Assert.Equal(label, Items[2].resultReadyText.text);
+
+        Click(2, "ResultButton");
+        Assert.Equal(2, GameConstants.currentInterviewNumber);
+        Assert.Equal(scene, Active);
+    }
+
+    [Fact]
+    public void ReApply_WaitCanBeSpedUp_ThenSpendsAnInvite()
+    {
+        After("HR", 2, 600, 1);
+        Assert.Single(Prime31.EtceteraAndroid.Notifications);
+        Click(1, "ReApplyButton");
+        var reApply = Status<ReApplyScript>();
+        Assert.True(reApply.reApplySpeedUpPopup.activeSelf);
+        Assert.Equal("500", reApply.reApplySpeedUpText.text);
+
+        reApply.ReApplySpeedUp();
+        Assert.Equal(100, StoreConstants.totalCoins);
+        Assert.False(reApply.reApplySpeedUpPopup.activeSelf);
+        Assert.True(reApply.reApplyPopup.activeSelf);
+
+        reApply.ReApply();
+        Host.Frame();
+        Assert.Equal(0, StoreConstants.totalInterviews);
+        Assert.Equal(0, CareerConstants.getCurrentCareerStatus(1));
+        Assert.Equal("DressSelectionScreen", Active);
+    }
+
+    [Fact]
+    public void ReApplySpeedUp_WithTooFewCredits_OpensOutOfCreditsAndKeepsTheWait()
+    {
+        After("HR", 2, 499, 1);
+        Click(1, "ReApplyButton");
+        Status<ReApplyScript>().ReApplySpeedUp();
+
+        Assert.Equal(499, StoreConstants.totalCoins);
+        Assert.Equal("GET MORE CREDITS", Prompt);
+        Assert.False(Status<ReApplyScript>().reApplyPopup.activeSelf);
+    }
+
+    [Fact]
+    public void ReApplyTimer_OlderThanTheWait_OpensReapplyAtOnce_WhichNeedsAnInvite()
+    {
+        Launch();
+        GameConstants.currentInterviewNumber = 1;
+        CareerConstants.CanReApply = false;
+        CareerConstants.setCurrentCareerStatus(1, 2);
+        StoreStart(1, "ReApply", 30);
+        Play();
+        Host.Frame();
+        Click(1, "ReApplyButton");
+        var reApply = Status<ReApplyScript>();
+        Assert.True(reApply.reApplyPopup.activeSelf);
+        Assert.False(reApply.reApplySpeedUpPopup.activeSelf);
+
+        reApply.ReApply();
+        Host.Frame();
+        Assert.Equal("GET MORE INVITES", Prompt);
+        Assert.Equal(2, CareerConstants.getCurrentCareerStatus(1));
+        Assert.Equal("CareerSelectionScreen", Active);
+    }
+
+    [Fact]
+    public void Improve_OnAHiredCareer_RestartsThatCareerWithHR()
+    {
+        Launch();
+        SetMarks(0, 40);
+        SetMarks(2, 90);
+        CareerConstants.currentSelectedInterviewer = "Technical";
+        CareerConstants.setCurrentCareerStatus(2, 4);
+        Play();
+        Click(2, "ImproveButton");
+
+        Assert.Equal(2, GameConstants.currentInterviewNumber);
+        Assert.Equal(0, Marks(2));
+        Assert.Equal(40, Marks(0));
+        Assert.Equal("HR", CareerConstants.getCurrentSelectedInterviewer(2));
+        Assert.Equal("improve", GameConstants.last_applied_state);
+        Assert.Equal("DressSelectionScreen", Active);
+    }
+}
