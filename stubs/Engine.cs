@@ -125,8 +125,8 @@ namespace UnityEngine
             if (obj == null) return;
             if (obj is GameObject go)
             {
-                go.transform.DetachFromParent();
                 Lifecycle.Disable(go);
+                go.transform.DetachFromParent();
                 foreach (var g in go.transform.Tree().Select(t => t.gameObject).ToList())
                 {
                     foreach (var comp in g.components) comp.destroyed = true;

@@ -1,6 +1,4 @@
-using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -50,12 +48,9 @@ public class ScreenHelpersTests : GameTest
         Assert.Equal(phone, DeviceSize.isPhone());
     }
 
-    static string Here([CallerFilePath] string path = "") => Path.GetDirectoryName(path);
-
     [Fact]
     public void Background_LoadsTheNamedSpriteKeepsItWithNoNameAndReloadsItsCopiedName()
     {
-        File.Copy(Path.Combine(Here(), "BGTest.png"), Path.Combine(System.AppContext.BaseDirectory, "Resources", "BGTest.png"), true);
         var own = Sprite.Create(new Texture2D(1, 1), new Rect(), new Vector2());
         var named = Host.Make<BGScript>("BG", null, s => { s.gameObject.AddComponent<SpriteRenderer>(); s.bgName = "BGTest"; });
         var unnamed = Host.Make<BGScript>("BG2", null, s => s.gameObject.AddComponent<SpriteRenderer>().sprite = own);
