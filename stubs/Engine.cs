@@ -49,7 +49,6 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
 
         public static Object Instantiate(Object original) { return Instantiate(original, null); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
 
         /// <summary>Deep-copies the hierarchy; references inside it point at the copies.</summary>
@@ -247,9 +246,8 @@ namespace UnityEngine
         internal Transform parentField;
         internal readonly List<Transform> children = new List<Transform>();
 
-        public Transform parent { get { return parentField; } set { SetParent(value, true); } }
+        public Transform parent { get { return parentField; } }
         public Transform root { get { return (object)parentField == null ? this : parentField.root; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public int GetSiblingIndex() { return (object)parentField == null ? 0 : parentField.children.IndexOf(this); }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
@@ -261,7 +259,6 @@ namespace UnityEngine
             parentField.children.Insert(Math.Min(index, parentField.children.Count), this);
         }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             bool wasActive = gameObject.activeInHierarchy;

@@ -136,17 +136,14 @@ namespace UnityEngine.UI
 
         [SerializeField] List<OptionData> m_Options = new List<OptionData>();
         [SerializeField] int m_Value;
-        public Text captionText;
 
         public List<OptionData> options { get { return m_Options; } set { m_Options = value; } }
         public int value { get { return m_Value; } set { m_Value = value; } }
         public void ClearOptions() { m_Options.Clear(); m_Value = 0; }
         public void AddOptions(List<OptionData> options) { m_Options.AddRange(options); }
 
-        public void RefreshShownValue()
-        {
-            if (captionText != null && m_Value < m_Options.Count) captionText.text = m_Options[m_Value].text;
-        }
+        /// <summary>Nothing is drawn, so there is no caption to refresh.</summary>
+        public void RefreshShownValue() { }
     }
 
     public class ScrollRect : UIBehaviour
