@@ -121,6 +121,7 @@ public class DressIconUIScript : MonoBehaviour
     {
         CareerConstants.currentSelectedDressNumber = selecteddressnumber;
         Messenger.Broadcast<int>(MessengerConstants.TOGGLE_DRESS_SELECTION, selecteddressnumber);
+        Messenger.Broadcast<int>(MessengerConstants.DRESS_SELECTED, selecteddressnumber);
         string newDressName = (GameConstants.selectedAvatar + "_dress" + currentDressButtonNumber.ToString());
         Messenger.Broadcast<string>(MessengerConstants.WEAR_DRESS, newDressName);
         CareerConstants.selectedDress = newDressName;

@@ -97,6 +97,7 @@ public class IntroductionPopupUI : MonoBehaviour
     private void AnalyticEvents()
     {
         AnalyticsHelper.LogFireBaseEvent("gameplay", "gplay_count", GameConstants.totalGameplays);
+        GameConstants.totalGameplays++;
         MiscGAHelper.level_start(CareerConstants.getCurrentSelectedInterviewer(GameConstants.currentInterviewNumber).ToLower(), DynamicHelper.getCompanyName(GameConstants.currentInterviewNumber), StoreConstants.totalCoins, StoreConstants.totalInterviews, GameConstants.currentInterviewNumber, GameConstants.last_applied_state);
     }
     IEnumerator loadDressScreen(){

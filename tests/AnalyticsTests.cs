@@ -29,6 +29,17 @@ public class AnalyticsTests : GameTest
     }
 
     [Fact]
+    public void GameplayEvent_CountsEachPlay()
+    {
+        FlowScenes.Register();
+        Launch();
+        for (int play = 0; play < 2; play++) { Load("DressSelectionScreen"); FlowScenes.Intro.continueButtonHandler(); }
+
+        var counts = Enumerable.Range(0, FirebaseAnalytics.Events.Count).Select(i => Sent(i)).Where(e => e.StartsWith("gameplay:"));
+        Assert.Equal(new[] { "gameplay:gplay_count=1L", "gameplay:gplay_count=2L" }, counts);
+    }
+
+    [Fact]
     public void Batch_IsSentWhenTheCategoryChanges_IntsAsLong_PlainEventsAtOnce()
     {
         AnalyticsHelper.LogFireBaseEvent("a", "x", "1");

@@ -14,21 +14,35 @@ public class ChooseAvatarTests : CareerScreenTest
         Assert.True(Screen.activeSelf);
         Assert.Equal("Mentor0", Mentor);
 
-        Screen.GetComponent<AvatarSelectionScript>().selectAvatar("girl2");
+        Screen.GetComponent<AvatarSelectionScript>().selectAvatar("g1");
         Screen.GetComponent<MentorSelectionScript>().continueSelected();
         Assert.False(Screen.activeSelf);
-        Assert.Equal("girl2", GameConstants.selectedAvatar);
+        Assert.Equal("g1", GameConstants.selectedAvatar);
 
         Scenes.CareerSelection.BackButtonHandler();
         Host.Frame();
         Host.Frame();
         Play();
         Assert.False(Screen.activeSelf);
+
+        FlowScenes.Register();
+        StoreConstants.totalInterviews = 1;
+        Click(2, "ApplyButton");
+        Status<ApplyNewScript>().unlockCareer();
+        Host.Frame();
+        FlowScenes.Intro.continueButtonHandler();
+        Host.Frame(3f);
+        Assert.Single(GameObject.Find("PlayerInterviewee").GetComponentsInChildren<Transform>(), t => t.name == "Interviewee_g1(Clone)");
+        FlowScenes.Dress.loadInterview();
+        FlowScenes.Dress.NotPerfectDressPopupHandler();
+        Host.Frame();
+        Assert.Equal("InterviewScene1", Active);
+        Assert.Single(GameObject.Find("PlayerInterviewee").GetComponentsInChildren<Transform>(), t => t.name == "Interviewee_g1(Clone)");
     }
 
     [Theory]
-    [InlineData("B2", "Mentor0")]
-    [InlineData("girl1", "Mentor1")]
+    [InlineData("B1", "Mentor0")]
+    [InlineData("g1", "Mentor1")]
     public void ReopenedAvatarScreen_ShowsTheChosenAvatarsMentor_AndChoosingFreesTheBackKey(string avatar, string mentor)
     {
         Launch();

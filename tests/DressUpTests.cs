@@ -38,6 +38,7 @@ public class DressUpTests : FlowTest
         Pick(3);
         Assert.Equal(new[] { false, false, true, false, false, false }, Highlights);
         Assert.Equal("b1_dress3", Character.dressName);
+        Assert.Equal(new[] { false, false, true, false, false, false }, Character.GetComponent<DressScript>().dresses.Select(d => d.activeSelf));
         Assert.True(Dress.buyButton.activeSelf);
         Dress.ShowPurchasePopup();
         Assert.Equal("Do you want to buy the perfect outfit?", Purchase.dressPurchasePopupText.text);

@@ -38,6 +38,9 @@ public static class FlowScenes
         Character = Obj("Character", player.transform).AddComponent<CharacterDressScript>();
         Character.gameObject.AddComponent<SpriteRenderer>();
         Character.characterName = "B1";
+        var outfits = Character.gameObject.AddComponent<DressScript>();
+        outfits.dresses = new GameObject[6];
+        for (int n = 0; n < 6; n++) outfits.dresses[n] = Obj("Outfit" + (n + 1), Character.transform);
         Intro = Host.Make<IntroductionPopupUI>("IntroductionPopupUI", canvas, s =>
         {
             s.IntroductionPopup = popup;
