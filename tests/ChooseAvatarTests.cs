@@ -32,12 +32,12 @@ public class ChooseAvatarTests : CareerScreenTest
         Host.Frame();
         FlowScenes.Intro.continueButtonHandler();
         Host.Frame(3f);
-        Assert.Single(GameObject.Find("PlayerInterviewee").GetComponentsInChildren<Transform>(), t => t.name == "Interviewee_g1(Clone)");
+        Assert.Equal(1, FlowScenes.Spawned("g1"));
         FlowScenes.Dress.loadInterview();
         FlowScenes.Dress.NotPerfectDressPopupHandler();
         Host.Frame();
         Assert.Equal("InterviewScene1", Active);
-        Assert.Single(GameObject.Find("PlayerInterviewee").GetComponentsInChildren<Transform>(), t => t.name == "Interviewee_g1(Clone)");
+        Assert.Equal(1, FlowScenes.Spawned("g1"));
     }
 
     [Theory]

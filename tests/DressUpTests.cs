@@ -32,7 +32,7 @@ public class DressUpTests : FlowTest
         Host.Frame(0.1f);
         Assert.True(Dress.dressSelectionScreen.activeSelf);
         Assert.Equal("b1_dress1", Character.dressName);
-        Assert.Single(GameObject.Find("PlayerInterviewee").GetComponentsInChildren<Transform>(), t => t.name == "Interviewee_B1(Clone)");
+        Assert.Equal(1, Spawned("B1"));
 
         StoreConstants.totalCoins = 600;
         Pick(3);

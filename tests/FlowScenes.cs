@@ -1,5 +1,6 @@
 // The host's builders for the interview flow's scenes (dress selection, interview, pause, waiting screen, end).
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -18,6 +19,10 @@ public static class FlowScenes
     public static WaitingScreenUIScript Waiting;
     public static TimerUI Timer;
     public static EndScreenUIScript End;
+
+    /// <summary>How many copies of the avatar's prefab stand under PlayerInterviewee.</summary>
+    public static int Spawned(string avatar) =>
+        GameObject.Find("PlayerInterviewee").GetComponentsInChildren<Transform>().Count(t => t.name == "Interviewee_" + avatar + "(Clone)");
 
     public static void Register()
     {
