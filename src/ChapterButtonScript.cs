@@ -126,11 +126,16 @@ public class ChapterButtonScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each call to Init adds another set of listeners, so calling Init twice on the same object
-	/// fires CAREER_SELECTED twice per click.
+	/// Each call to Init replaces the listeners, so a click fires CAREER_SELECTED once however often
+	/// Init runs.
 	/// </summary>
 	void AddButtonListeners()
 	{
+		applyButton.onClick.RemoveAllListeners ();
+		speedUpButton.onClick.RemoveAllListeners ();
+		reApplyButton.onClick.RemoveAllListeners ();
+		resultButton.onClick.RemoveAllListeners ();
+		improveButton.onClick.RemoveAllListeners ();
 		// The first argument is the status whose button was pressed (0 stands for both -1 and 0),
 		// so receivers can tell the action apart from the career.
 		applyButton.onClick.AddListener (() => {CheckCareerStatus(0,careerOption); });

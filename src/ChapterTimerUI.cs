@@ -65,10 +65,11 @@ public class ChapterTimerUI : MonoBehaviour
 
         System.TimeSpan diffResult = currentTime.Subtract(storedDateforTimer);
 
-        // Only the minute and second parts of the span are used, e.g. a 5 minute wait with 2:30
-        // elapsed gives mins 3.
-        mins = (DynamicConstants.WaitingTimeResultMinutes) - diffResult.Minutes;
-        secs = DynamicConstants.WaitingTimeResultSeconds - diffResult.Seconds;
+        // The whole span counts, e.g. a 5 minute wait with 2:30 elapsed shows 02:30, and a wait
+        // left for hours is over.
+        System.TimeSpan left = new System.TimeSpan(0, DynamicConstants.WaitingTimeResultMinutes, DynamicConstants.WaitingTimeResultSeconds) - diffResult;
+        mins = (int)System.Math.Floor(left.TotalMinutes);
+        secs = left.Seconds;
 
         string temp = System.String.Format("{0:00}:{1:00}", mins, secs);
 

@@ -63,6 +63,7 @@ public class DressIconUIScript : MonoBehaviour
 
     void AddButtonListeners()
     {
+        GetComponent<Button>().onClick.RemoveAllListeners();
         GetComponent<Button>().onClick.AddListener(() => { SelectDress(currentDressButtonNumber); });
     }
 

@@ -44,9 +44,9 @@ public class OutOfValuesScript : MonoBehaviour
         valueImage.sprite = valueImages[0];
         valueImage.SetNativeSize();
 
-        localizeText("credits");
         valueText.text = "Oops, you are out of credits";
         valueButtonText.text = "GET MORE CREDITS";
+        localizeText("credits");
         // The store reads this value when it opens, so it opens on the tab matching this prompt.
         StoreConstants.CURRENT_STORE_SCREEN = "credits";
     }
@@ -80,9 +80,9 @@ public class OutOfValuesScript : MonoBehaviour
         valueImage.sprite = valueImages[1];
         valueImage.SetNativeSize();
 
-        localizeText("invites");
         valueText.text = "You are out of Invites!\nGet hired to earn an invite";
         valueButtonText.text = "GET MORE INVITES";
+        localizeText("invites");
         StoreConstants.CURRENT_STORE_SCREEN = "invites";
     }
 

@@ -8,7 +8,7 @@ public class ReApplyResultTimer : MonoBehaviour
         // add a second notification.
         if (CareerConstants.CanReApply)
         {
-            var seconds = (DynamicConstants.WaitingTimeReApplyMinutes * 2) + DynamicConstants.WaitingTimeReApplySeconds;
+            var seconds = (DynamicConstants.WaitingTimeReApplyMinutes * 60) + DynamicConstants.WaitingTimeReApplySeconds;
             Prime31.EtceteraAndroid.scheduleNotification(seconds, "Interview Academy", "You can reapply again!", "You can reapply again!", "No extra data", -1);
 
             // The key must match the one ReApplyTimerUI reads: save name, then interviewer, then

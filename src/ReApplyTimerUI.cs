@@ -71,9 +71,11 @@ public class ReApplyTimerUI : MonoBehaviour
 
         this.hours = (DynamicConstants.WaitingTimeReApplyHours) - diffResult.Hours;
 
-        this.mins = (DynamicConstants.WaitingTimeReApplyMinutes) - diffResult.Minutes;
+        var left = new System.TimeSpan(0, DynamicConstants.WaitingTimeReApplyMinutes, DynamicConstants.WaitingTimeReApplySeconds) - diffResult;
 
-        this.secs = DynamicConstants.WaitingTimeReApplySeconds - diffResult.Seconds;
+        this.mins = (int)System.Math.Floor(left.TotalMinutes);
+
+        this.secs = left.Seconds;
 
         var temp = System.String.Format ("{0:00}:{1:00}", this.mins, this.secs);
 

@@ -71,7 +71,7 @@ public class ReApplyScript : CareerStatusParent
             StoreConstants.totalCoins -= DynamicHelper.getSpeedUpPrice();
             StoreConstants.coinsSpent += DynamicHelper.getSpeedUpPrice();
             Messenger.Broadcast(MessengerConstants.CAN_REAPPLY, GameConstants.currentInterviewNumber);
-            MiscGAHelper.spend_virtual_currency("rewind","credits", DynamicHelper.getRewindPrice(), DynamicHelper.getCompanyName(GameConstants.currentInterviewNumber));
+            MiscGAHelper.spend_virtual_currency("rewind","credits", DynamicHelper.getSpeedUpPrice(), DynamicHelper.getCompanyName(GameConstants.currentInterviewNumber));
             reApplySpeedUpPopup.SetActive(false);
             reApplyPopup.SetActive(true);
 

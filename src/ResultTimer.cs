@@ -12,7 +12,7 @@ public class ResultTimer : MonoBehaviour
         {
 			Debug.Log ("RESULT TIMER"+GameConstants.currentInterviewNumber+" "+CareerConstants.currentSelectedInterviewer);
 
-            var seconds = (DynamicConstants.WaitingTimeResultMinutes * 2) + DynamicConstants.WaitingTimeResultSeconds;
+            var seconds = (DynamicConstants.WaitingTimeResultMinutes * 60) + DynamicConstants.WaitingTimeResultSeconds;
             Prime31.EtceteraAndroid.scheduleNotification(seconds, "Interview Academy", "Your result is ready!", "Your result is ready!", "No extra data", -1);
 
             // The key must match the one ChapterTimerUI and TimerUI read.

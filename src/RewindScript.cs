@@ -43,11 +43,10 @@ public class RewindScript : MonoBehaviour {
 		
 			Debug.Log ("INSIDE REWIND FUNCTION CONDITION");
 			SaveManager saveManager = FungusManager.Instance.SaveManager;
-			// With no save, coins are still charged and the question number still steps back.
+			// With no save, nothing is loaded or charged and the question number stays.
 			if( saveManager.SaveDataExists( SaveMenu.instance.saveDataKey ) )
 			{
 			saveManager.Load(SaveMenu.instance.saveDataKey);
-			}
 			// Takes back the 20 marks a right last answer counted for, so the replayed question
 			// can score again.
 			if (GameManagerScript.gameManagerScript.isLastSelectedAnswerRight) {
@@ -58,6 +57,7 @@ public class RewindScript : MonoBehaviour {
 			AnalyticEvents();
 			// Steps back so the replayed question keeps its own number.
 			CareerConstants.currentQuestionNumber--;
+			}
 			rewindPopup.SetActive(false);
 			rewindTutorial.SetActive (false);
 			RALVENIXBackButtonHelper.isPauseOn = false;

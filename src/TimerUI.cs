@@ -66,15 +66,15 @@ public class TimerUI : MonoBehaviour {
 
 		var diffResult = currentTime.Subtract (storedDateforTimer);
 
-		this.mins = (DynamicConstants.WaitingTimeResultMinutes) - diffResult.Minutes;
-		this.secs = DynamicConstants.WaitingTimeResultSeconds - diffResult.Seconds ;
+		var left = new System.TimeSpan (0, DynamicConstants.WaitingTimeResultMinutes, DynamicConstants.WaitingTimeResultSeconds) - diffResult;
+		this.mins = (int)System.Math.Floor (left.TotalMinutes);
+		this.secs = left.Seconds;
 
 		if (this.mins >= 0) {
 			// The argument is already a string, so {0:00} adds no padding: 5 shows as "5 min".
 			this.minute.text = string.Format ("{0:00}", this.mins.ToString () + " min");
 		}
-		// secs runs from WaitingTimeResultSeconds - 59 up to WaitingTimeResultSeconds; 60 is shown
-		// as "00" and -1 as "0".
+		// secs is the seconds part of the time left, from -59 to 59; -1 is shown as "0".
 		if (this.secs != 60) {
 			if (this.secs != -1) {
 				this.sec.text = string.Format (": {0:00}", this.secs.ToString ());

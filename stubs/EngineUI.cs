@@ -15,6 +15,7 @@ namespace UnityEngine.Events
     {
         protected readonly List<Delegate> calls = new List<Delegate>();
         protected IEnumerable<Delegate> Calls() { return calls.ToArray(); }
+        public void RemoveAllListeners() { calls.Clear(); }
     }
 
     public class UnityEvent : UnityEventBase

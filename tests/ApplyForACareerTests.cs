@@ -34,7 +34,7 @@ public class ApplyForACareerTests : CareerScreenTest
 
     [Theory]
     [InlineData(2, 1, 0, "DressSelectionScreen", "")]
-    [InlineData(0, 0, -1, "CareerSelectionScreen", "GET MORE INVITES")]
+    [InlineData(0, 0, -1, "CareerSelectionScreen", "Get more invites")]
     public void UnlockCareer_SpendsOneInvite_OrOpensOutOfInvites(int invites, int left, int status, string scene, string prompt)
     {
         Launch();

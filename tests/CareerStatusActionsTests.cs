@@ -35,7 +35,7 @@ public class CareerStatusActionsTests : CareerScreenTest
 
     [Theory]
     [InlineData(700, 50, "EndScene", "")]
-    [InlineData(600, 600, "CareerSelectionScreen", "GET MORE CREDITS")]
+    [InlineData(600, 600, "CareerSelectionScreen", "Get more credits")]
     public void TechnicalSpeedUp_ChargesItsOwnPrice_OrOpensOutOfCredits(int coins, int left, string scene, string prompt)
     {
         After("Technical", 1, coins);
@@ -51,17 +51,38 @@ public class CareerStatusActionsTests : CareerScreenTest
         Assert.Equal(prompt, Prompt);
     }
 
-    [Fact]
-    public void InProgressTimer_OlderThanTheWait_MakesTheResultReady()
+    [Theory]
+    [InlineData(0, 30)]
+    [InlineData(5, 3630)]
+    public void InProgressTimer_OlderThanTheWait_MakesTheResultReady_WhichOneClickOpens(int minutes, int secondsAgo)
     {
         Launch();
+        DynamicConstants.WaitingTimeResultMinutes = minutes;
         CareerConstants.setCurrentCareerStatus(1, 1);
-        StoreStart(1, "WaitForResult", 30);
+        StoreStart(1, "WaitForResult", secondsAgo);
         Play();
         Host.Frame();
 
         Assert.Equal(3, CareerConstants.getCurrentCareerStatus(1));
         Assert.Equal("ResultButton", Shown(1));
+        int clicks = 0;
+        Messenger.AddListener<int, int>(MessengerConstants.CAREER_SELECTED, (status, career) => clicks++);
+        Click(1, "ResultButton");
+        Assert.Equal(1, clicks);
+    }
+
+    [Fact]
+    public void InProgressTimer_ShowsTheMinutesAndSecondsLeft()
+    {
+        Launch();
+        DynamicConstants.WaitingTimeResultMinutes = 5;
+        CareerConstants.setCurrentCareerStatus(1, 1);
+        StoreStart(1, "WaitForResult", 150);
+        Play();
+        Host.Frame();
+
+        Assert.Equal("SpeedUpButton", Shown(1));
+        Assert.Contains(Items[1].GetComponentInChildren<ChapterTimerUI>().minute.text, new[] { "02:45", "02:44" });
     }
 
     [Theory]
@@ -111,18 +132,21 @@ public class CareerStatusActionsTests : CareerScreenTest
         Status<ReApplyScript>().ReApplySpeedUp();
 
         Assert.Equal(499, StoreConstants.totalCoins);
-        Assert.Equal("GET MORE CREDITS", Prompt);
+        Assert.Equal("Get more credits", Prompt);
         Assert.False(Status<ReApplyScript>().reApplyPopup.activeSelf);
     }
 
-    [Fact]
-    public void ReApplyTimer_OlderThanTheWait_OpensReapplyAtOnce_WhichNeedsAnInvite()
+    [Theory]
+    [InlineData(0, 30)]
+    [InlineData(5, 3630)]
+    public void ReApplyTimer_OlderThanTheWait_OpensReapplyAtOnce_WhichNeedsAnInvite(int minutes, int secondsAgo)
     {
         Launch();
+        DynamicConstants.WaitingTimeReApplyMinutes = minutes;
         GameConstants.currentInterviewNumber = 1;
         CareerConstants.CanReApply = false;
         CareerConstants.setCurrentCareerStatus(1, 2);
-        StoreStart(1, "ReApply", 30);
+        StoreStart(1, "ReApply", secondsAgo);
         Play();
         Host.Frame();
         Click(1, "ReApplyButton");
@@ -132,7 +156,7 @@ public class CareerStatusActionsTests : CareerScreenTest
 
         reApply.ReApply();
         Host.Frame();
-        Assert.Equal("GET MORE INVITES", Prompt);
+        Assert.Equal("Get more invites", Prompt);
         Assert.Equal(2, CareerConstants.getCurrentCareerStatus(1));
         Assert.Equal("CareerSelectionScreen", Active);
     }

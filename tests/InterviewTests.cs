@@ -1,10 +1,17 @@
+using Fungus;
 using UnityEngine;
 using Xunit;
 using static FlowScenes;
 
 public class InterviewTests : FlowTest
 {
-    static void Answer(string text) { Messenger.Broadcast<string>("MenuChoice", text); }
+    /// <summary>Answers as the flowchart asks: a save point and the rewind save, then the choice.</summary>
+    static void Answer(string text)
+    {
+        FungusManager.Instance.SaveManager.AddSavePoint(text);
+        Rewind.saveForRewind();
+        Messenger.Broadcast<string>("MenuChoice", text);
+    }
     static string Spawned(string holder) => GameObject.Find(holder).transform.GetChild(0).name;
 
     [Fact]
@@ -64,17 +71,19 @@ public class InterviewTests : FlowTest
         Assert.Equal(25, StoreConstants.totalCoins);
     }
 
-    [Fact]
-    public void RewindWithoutEnoughCredits_OpensOutOfCreditsAndKeepsMarksAndCredits()
+    [Theory]
+    [InlineData(199, true)]
+    [InlineData(250, false)]
+    public void RewindWithoutEnoughCreditsOrASave_KeepsMarksAndCredits(int coins, bool saved)
     {
         Load("InterviewScene1");
-        StoreConstants.totalCoins = 199;
-        Answer("right");
+        StoreConstants.totalCoins = coins;
+        if (saved) Answer("right"); else Messenger.Broadcast<string>("MenuChoice", "right");
         Rewind.showRewindPopup();
         Rewind.RewindFunction();
 
-        Assert.True(Scenes.OutOfValues.groupObject.activeSelf);
-        Assert.Equal(199, StoreConstants.totalCoins);
+        Assert.Equal(saved, Scenes.OutOfValues.groupObject.activeSelf);
+        Assert.Equal(coins, StoreConstants.totalCoins);
         Assert.Equal(20, CareerConstants.totalMarks);
         Assert.Equal(1, CareerConstants.currentQuestionNumber);
     }

@@ -44,12 +44,13 @@ public class ResultTests : FlowTest
     [InlineData("Technical", 75, 50)]
     public void Fail_RejectsAndStartsTheReapplyWait(string interviewer, int total, int dress)
     {
+        DynamicConstants.WaitingTimeReApplyMinutes = 1;
         Result(interviewer, total, dress);
 
         Assert.Equal(2, CareerConstants.getCurrentCareerStatus(1));
         Assert.True((interviewer == "HR" ? End.hrLoseObject : End.technicalLoseObject).activeSelf);
         Assert.False(End.hrWinObject.activeSelf || End.technicalWinObject.activeSelf);
-        Assert.Equal("You can reapply again!", Assert.Single(EtceteraAndroid.Notifications).subtitle);
+        Assert.Equal(("You can reapply again!", 75), (Assert.Single(EtceteraAndroid.Notifications).subtitle, EtceteraAndroid.Notifications[0].secondsFromNow));
         Assert.False(CareerConstants.CanReApply);
         Assert.Equal(0, StoreConstants.totalCoins);
         End.nextButtonHandler();

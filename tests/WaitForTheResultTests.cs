@@ -36,6 +36,23 @@ public class WaitForTheResultTests : FlowTest
         Assert.Contains(Timer.sec.text, new[] { ": 10", ": 9" });
     }
 
+    [Fact]
+    public void AWaitInMinutes_NotifiesAtItsEnd_CountsDownAndIsOverAnHourLater()
+    {
+        DynamicConstants.WaitingTimeResultMinutes = 5;
+        Load("WaitingScreen");
+        Assert.Equal(315, Assert.Single(EtceteraAndroid.Notifications).secondsFromNow);
+
+        StoreStart(1, "WaitForResult", 150);
+        Load("WaitingScreen");
+        Assert.Equal("2 min", Timer.minute.text);
+        Assert.Contains(Timer.sec.text, new[] { ": 45", ": 44" });
+
+        StoreStart(1, "WaitForResult", 3630);
+        Load("WaitingScreen");
+        Assert.Equal("EndScene", Active);
+    }
+
     [Theory]
     [InlineData("HR", 500, 0)]
     [InlineData("Technical", 700, 50)]
