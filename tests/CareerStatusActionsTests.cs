@@ -51,10 +51,8 @@ public class CareerStatusActionsTests : CareerScreenTest
         Assert.Equal(prompt, Prompt);
     }
 
-    [Theory]
-    [InlineData(0, 30)]
-    [InlineData(5, 3630)]
-    public void InProgressTimer_OlderThanTheWait_MakesTheResultReady_WhichOneClickOpens(int minutes, int secondsAgo)
+    /// <summary>Career 1 in progress under a result wait of the given minutes that began secondsAgo, then the list.</summary>
+    static void InProgressSince(int minutes, int secondsAgo)
     {
         Launch();
         DynamicConstants.WaitingTimeResultMinutes = minutes;
@@ -62,6 +60,14 @@ public class CareerStatusActionsTests : CareerScreenTest
         StoreStart(1, "WaitForResult", secondsAgo);
         Play();
         Host.Frame();
+    }
+
+    [Theory]
+    [InlineData(0, 30)]
+    [InlineData(5, 3630)]
+    public void InProgressTimer_OlderThanTheWait_MakesTheResultReady_WhichOneClickOpens(int minutes, int secondsAgo)
+    {
+        InProgressSince(minutes, secondsAgo);
 
         Assert.Equal(3, CareerConstants.getCurrentCareerStatus(1));
         Assert.Equal("ResultButton", Shown(1));
@@ -74,12 +80,7 @@ public class CareerStatusActionsTests : CareerScreenTest
     [Fact]
     public void InProgressTimer_ShowsTheMinutesAndSecondsLeft()
     {
-        Launch();
-        DynamicConstants.WaitingTimeResultMinutes = 5;
-        CareerConstants.setCurrentCareerStatus(1, 1);
-        StoreStart(1, "WaitForResult", 150);
-        Play();
-        Host.Frame();
+        InProgressSince(5, 150);
 
         Assert.Equal("SpeedUpButton", Shown(1));
         Assert.Contains(Items[1].GetComponentInChildren<ChapterTimerUI>().minute.text, new[] { "02:45", "02:44" });
