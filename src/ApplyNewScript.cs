@@ -89,10 +89,10 @@ public class ApplyNewScript : CareerStatusParent
     {
         // Logo file name is the job profile without spaces, e.g. "Sales Lead" loads
         // "CompanyLogos/SalesLead". Resources.Load gives null if no such sprite exists.
-        string loaCmpanyName = DynamicHelper.getJobProfiles(careerOption);
+        string jobProfile = DynamicHelper.getJobProfiles(careerOption);
         jobProfileText.text = TextLocalize.getText("job_profile_" + DynamicHelper.getSaveName(careerOption));
-        loaCmpanyName = loaCmpanyName.Replace(" ", string.Empty);
-        interviewLogo.sprite = Resources.Load<Sprite>("CompanyLogos/"+loaCmpanyName);
+        jobProfile = jobProfile.Replace(" ", string.Empty);
+        interviewLogo.sprite = Resources.Load<Sprite>("CompanyLogos/"+jobProfile);
     }
 
     public void hidePopup()

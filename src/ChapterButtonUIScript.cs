@@ -33,13 +33,13 @@ public class ChapterButtonUIScript : MonoBehaviour
         // show.
         chapterButtonScript.careerOption = careercount;
         chapterButtonScript.Init();
-        string comapnyName = DynamicHelper.getJobProfiles(careercount);
+        string jobProfile = DynamicHelper.getJobProfiles(careercount);
         companyNameText.text = TextLocalize.getText("job_profile_" + DynamicHelper.getSaveName(careercount));
 
 		// Logo sprites are named after the job profile with all spaces removed, loaded from
 		// Resources/CompanyLogos.
-		comapnyName = comapnyName.Replace(" ", string.Empty);
-		companyLogoSprite.sprite = Resources.Load<Sprite>("CompanyLogos/" + comapnyName);
+		jobProfile = jobProfile.Replace(" ", string.Empty);
+		companyLogoSprite.sprite = Resources.Load<Sprite>("CompanyLogos/" + jobProfile);
 
         improveButtonFinalText.text = CareerConstants.GetPercent(careercount);
 		if (CareerConstants.GetHRResultSeenStatus (careercount)) 

@@ -61,14 +61,14 @@ public class FeedbackScript : MonoBehaviour
 		gender_opt1.text = "Boy";
 		var gender_opt2 = new Dropdown.OptionData();
 		gender_opt2.text = "Girl";
-		var gender_opt11 = new Dropdown.OptionData();
+		var choose_opt = new Dropdown.OptionData();
 		// This placeholder sits at index 0 of both dropdowns. GetAge and GetGender map index 0 to
 		// "NONE" and "X".
-		gender_opt11.text = "<CHOOSE>";
+		choose_opt.text = "<CHOOSE>";
         gender.transform.GetChild(0).GetComponent<Text>().text = TextLocalize.getText("iamtext");
 		// The order sets the indices GetGender relies on: 0 placeholder, 1 Girl ("F"), 2 Boy
 		// ("M").
-		gender_opt.Add(gender_opt11);
+		gender_opt.Add(choose_opt);
 		gender_opt.Add(gender_opt2);
 		gender_opt.Add(gender_opt1);
 		gender.value = 0;
@@ -86,7 +86,7 @@ public class FeedbackScript : MonoBehaviour
 		age_opt4.text = "Above 21";
         age.transform.GetChild(0).GetComponent<Text>().text = "My age group is";
 		// The same placeholder option object is reused, so age indices 1 to 4 line up with GetAge.
-		age_opt.Add(gender_opt11);
+		age_opt.Add(choose_opt);
 		age_opt.Add(age_opt1);
 		age_opt.Add(age_opt2);
 		age_opt.Add(age_opt3);
