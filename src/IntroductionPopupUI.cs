@@ -78,8 +78,8 @@ public class IntroductionPopupUI : MonoBehaviour
         // and loads the interview scene directly.
         if (GameConstants.currentInterviewNumber == 0 && CareerConstants.currentSelectedInterviewer == "HR")
         {
-            CareerConstants.totalMarks += 100;
-            CareerConstants.dressMarks = 100;
+            CareerConstants.totalMarks += CareerConstants.MARKS_FOR_PERFECT_DRESS;
+            CareerConstants.dressMarks = CareerConstants.MARKS_FOR_PERFECT_DRESS;
             SceneManager.LoadScene("InterviewScene1");
         }
         else

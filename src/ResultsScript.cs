@@ -18,7 +18,7 @@ public class ResultsScript : MonoBehaviour {
 	{
 		if(choices.ToLower().Contains("right"))
 		{
-            CareerConstants.totalMarks+= 20;
+            CareerConstants.totalMarks+= CareerConstants.MARKS_FOR_RIGHT_ANSWER;
             GameManagerScript.gameManagerScript.isLastSelectedAnswerRight = true;
         }
 		else if(choices.ToLower().Contains("wrong"))

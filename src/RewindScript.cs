@@ -50,7 +50,7 @@ public class RewindScript : MonoBehaviour {
 			// Takes back the 20 marks a right last answer counted for, so the replayed question
 			// can score again.
 			if (GameManagerScript.gameManagerScript.isLastSelectedAnswerRight) {
-				CareerConstants.totalMarks -= 20;
+				CareerConstants.totalMarks -= CareerConstants.MARKS_FOR_RIGHT_ANSWER;
 			}
 			StoreConstants.totalCoins-=DynamicHelper.getRewindPrice();
 			StoreConstants.coinsSpent +=DynamicHelper.getRewindPrice();
