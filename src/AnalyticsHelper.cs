@@ -58,14 +58,14 @@ public class AnalyticsHelper {
         if (currentEvent == string.Empty || currentEvent == eventCategory)
         {
             currentEvent = eventCategory;
-            listOfParams.Add(new Parameter(eventAction, (long)eventLabel));
+            listOfParams.Add(new Parameter(eventAction, eventLabel));
         }
         else
         {
             FirebaseAnalytics.LogEvent(currentEvent, listOfParams.ToArray());
             currentEvent = eventCategory;
             listOfParams.Clear();
-            listOfParams.Add(new Parameter(eventAction, (long)eventLabel));
+            listOfParams.Add(new Parameter(eventAction, eventLabel));
         }
     }
 }

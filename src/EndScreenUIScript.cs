@@ -74,8 +74,8 @@ public class EndScreenUIScript : MonoBehaviour
     void CalculateResult()
     {
         Debug.Log("INSIDE RESULT" + CareerConstants.totalMarks + " " + CareerConstants.dressMarks);
-        double interviewMarks = (double)CareerConstants.totalMarks - (double)CareerConstants.dressMarks;
-        double dressMarks = (double)CareerConstants.dressMarks;
+        double interviewMarks = CareerConstants.totalMarks - CareerConstants.dressMarks;
+        double dressMarks = CareerConstants.dressMarks;
 
         interviewMarks = (interviewMarks * 3) / 4;
         dressMarks = dressMarks / 4;

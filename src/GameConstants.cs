@@ -12,7 +12,7 @@ public static class GameConstants
 	/// </summary>
 	public static bool isNetConnected ()
 	{
-		if ((Application.internetReachability != NetworkReachability.NotReachable)) {
+		if (Application.internetReachability != NetworkReachability.NotReachable) {
 
 			return true;
 
